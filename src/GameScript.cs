@@ -1,6 +1,17 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+public enum UIState{
+	Main,
+	Disable,
+	Result,
+	Settings,
+	Shop,
+	Tutorial,
+	ShopTutorial,
+	UnlockTutorial,
+	Credits
+};
 public class GameScript : MonoBehaviour {
 		/// <summary>
 		/// Diamonds added by each AddGifts call.

@@ -10,7 +10,7 @@ public class GlutBullet : MonoBehaviour {
 		// colour.
 		Jevel_Script [] TargetSet = FindObjectsOfType<Jevel_Script> ();
 		foreach (Jevel_Script Item in TargetSet) {
-						if(Item.JevellColour==Camera.main.GetComponent<Plane_Script>().BackgroundColorState && Item.JavelState==JewelState.Active)
+						if(Item.JevellColour==Camera.main.GetComponent<Plane_Script>().BackgroundColorState && Item.JavelState==JewelState.Normal)
 						{
 								Target=Item.transform;
 								break;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using GooglePlayGames;
 using UnityEngine.UI;
-using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.SavedGame;
 public class Google_Play_Games_Menu : MonoBehaviour {
 
 	void Start(){

@@ -3,6 +3,21 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 
+public enum ColoursState{
+	Blue,
+	Gray,
+	Green,
+	Yellow,
+	Red,
+	Orange
+};
+public enum JewelState{
+	Normal,
+	Tapped,
+	UnActive,
+	Bomb,
+	IceBomb
+};
 /// <summary>
 /// One tile. Its colour and state change on a random timer, and a tap is scored against the
 /// background colour held by Plane_Script on the main camera.
@@ -43,7 +58,7 @@ public class Jevel_Script : MonoBehaviour {
 	{
 		// Timers and collider toggling run only while a single-player game is in progress, so the
 		// board freezes in menus.
-		if (Camera.main.GetComponent<GameScript>().MenuState == MenuState.PlayingSinglePlayer)
+		if (Camera.main.GetComponent<GameScript>().MenuState == UIState.Disable)
 		{
 			JevelChange();
 			JevelBehaviour ();
@@ -279,7 +294,7 @@ public class Jevel_Script : MonoBehaviour {
 	
 	void OnMouseDown()
 	{
-		if (Camera.main.GetComponent<GameScript> ().MenuState == MenuState.PlayingSinglePlayer)
+		if (Camera.main.GetComponent<GameScript> ().MenuState == UIState.Disable)
 		{
 			if (this.JevellColour == Camera.main.GetComponent<Plane_Script> ().BackgroundColorState && JavelState == JewelState.Normal) 
 			{

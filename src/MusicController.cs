@@ -1,5 +1,9 @@
 using UnityEngine;
 
+public enum MusicType{
+	Menu,
+	Game
+};
 /// <summary>
 /// Activates either the menu or the game music object from GameScript.MenuState, switching only
 /// when that state changes.
@@ -61,7 +65,7 @@ public class MusicController : MonoBehaviour {
 
     void TypeSetter()
     {
-        if (ApplicationController.MenuState == MenuState.GAME)
+        if (ApplicationController.MenuState == UIState.Disable)
         {
             MusicState = MusicType.Game;
         }

@@ -143,7 +143,7 @@ public class Plane_Script : MonoBehaviour {
 
 	void Update () {
         // Game logic runs only in the GAME state, so the menu screens freeze the timer and bar.
-        if (GetComponent<GameScript>().MenuState == MenuState.GAME)
+        if (GetComponent<GameScript>().MenuState == UIState.Disable)
         {
             ScoreController();
             CheckColours();

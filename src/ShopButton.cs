@@ -5,7 +5,8 @@ public enum PlusikPtaszek
 {
     Disable = 0,
     Ptaszek = 1,
-    Plusik = 2
+    Plusik = 2,
+    NotControlled = 3
 };
 /// <summary>
 /// One shop entry for the set at index UnlockVar in both GameScript.Jev_Sets and WorldsUnlocked.
