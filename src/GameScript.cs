@@ -136,7 +136,7 @@ public int GetScore()
 				MenuState= UIState.Disable;
 				Instantiate(JevelSet);
 				Score=0;
-				GetComponent<Plane_Script>().GameTimer=GetComponent<Plane_Script>().GameTime;
+				GetComponent<Plane_Script>().ResetGamePlay();
 				PlayClickCorrectAudio ();
 
 	}
@@ -314,9 +314,7 @@ public int GetScore()
 								Credits.SetActive(false);
 								UnlockTutorialActive=1;
 								DiamBonus=0;
-							// This saves under "UnlockTutorial", while Start reads
-							// "UnlockTutorialActive".
-							PlayerPrefs.SetInt("UnlockTutorial",UnlockTutorialActive);
+							PlayerPrefs.SetInt("UnlockTutorialActive",UnlockTutorialActive);
 							break;
 						case UIState.Credits:
 								Main.SetActive(false);
@@ -330,7 +328,7 @@ public int GetScore()
 								Credits.SetActive(true);
 								UnlockTutorialActive=1;
 								DiamBonus=0;
-							PlayerPrefs.SetInt("UnlockTutorial",UnlockTutorialActive);
+							PlayerPrefs.SetInt("UnlockTutorialActive",UnlockTutorialActive);
 							break;
 
 					}
