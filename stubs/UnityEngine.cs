@@ -424,7 +424,6 @@ namespace UnityEngine
 			foreach (var b in Behaviours()) if (b.started && Live(b)) Call(b, "Update");
 			foreach (var r in due)
 			{
-				if (!routines.Contains(r)) continue;
 				r.wait -= Time.deltaTime;
 				if (!Live(r.owner, false)) routines.Remove(r);
 				else if (r.wait <= 1e-5 && !Advance(r)) routines.Remove(r);
