@@ -134,6 +134,7 @@ public int GetScore()
 	public void ReStartGameClick()
 	{
 				MenuState= UIState.Disable;
+				if(FindObjectOfType<Jevel_Script>()==null)
 				Instantiate(JevelSet);
 				Score=0;
 				GetComponent<Plane_Script>().ResetGamePlay();

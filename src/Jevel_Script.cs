@@ -69,7 +69,7 @@ public class Jevel_Script : MonoBehaviour {
 				Camera.main.GetComponent<Plane_Script>().ColorFlag = true;
 			}
 		}
-		if (JavelState == JewelState.IceBomb || JavelState == JewelState.Bomb) 
+		else if (JavelState == JewelState.IceBomb || JavelState == JewelState.Bomb) 
 		{
 			ChangeColor (gameObject.GetComponent<SpriteRenderer> ().color.a);
 		}

@@ -12,7 +12,7 @@ public class MusicPlayerScript : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-        if (this.GetComponent<AudioSource>().isPlaying)
+        if (this.GetComponent<AudioSource>().isPlaying && firstplay == false)
         {
             this.GetComponent<AudioSource>().Pause();
         }

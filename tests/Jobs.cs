@@ -191,7 +191,10 @@ public class Jobs : Play
 		Game.AddPoints(49);
 		Assert.Contains("sound shake", Run("tap " + Target().name));
 		Assert.Equal(1, Count(Run("wait 20"), "sound crash"));
-		Run("click GameScript.BackToMainClick");
+		// A set chosen in the shop after the game puts a board up; play again keeps to it.
+		Run("click GameScript.ShopClick", "click GameScript.UnlockWorld 0", "click GameScript.BackFromSettings", "click GameScript.ReStartGameClick");
+		Assert.Equal(9, Tiles.Length);
+		Run("wait 20", "click GameScript.BackToMainClick");
 		Assert.True(Has("Main") && Has("MenuMusic") && !Has("Result"));
 	}
 
