@@ -7,7 +7,7 @@ public class AlienSpawner : MonoBehaviour {
 
 	public float MinTime=5.0f;
 	public float MaxTime=15.0f;
-	private float Time;
+	private float SpawnDelay;
 	private int AlienIndex;
 	private static Plane_Script gamecontroller;
 
@@ -19,7 +19,7 @@ public class AlienSpawner : MonoBehaviour {
 	}
 
 	IEnumerator WaitAndSpawn() {
-		yield return new WaitForSeconds(Time);
+		yield return new WaitForSeconds(SpawnDelay);
 
 		// A new alien spawns only when no NextGlutSpawner and no EvilAlien exist, so at most one
 		// alien attacks at a time.
@@ -40,7 +40,7 @@ public class AlienSpawner : MonoBehaviour {
 		AlienIndex = Random.Range (0, AlienSet.Length );
 		// The spawn delay is drawn between MinTime and MaxTime, both divided by the difficulty
 		// scale, so a scale of 2 turns 5–15 s into 2.5–7.5 s.
-		Time = Random.Range (MinTime/gamecontroller.GetDifficultScale(), MaxTime/ gamecontroller.GetDifficultScale ());
+		SpawnDelay = Random.Range (MinTime/gamecontroller.GetDifficultScale(), MaxTime/ gamecontroller.GetDifficultScale ());
 		StartCoroutine (WaitAndSpawn ());
 		}
 

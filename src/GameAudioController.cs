@@ -10,10 +10,10 @@ public class GameAudioController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		ControlVar=AudioButtonState.NotWorking;
-		FixAudioEnebled ();
+		FixAudioEnabled ();
 	}
 	
-	private void FixAudioEnebled()
+	private void FixAudioEnabled()
 	{
 				// The work runs only when the shared button state changes, not every frame.
 				if (ControlVar != AudioButton.State) {
@@ -46,6 +46,6 @@ public class GameAudioController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Polled every frame so a change to the shared state is picked up.
-		FixAudioEnebled ();
+		FixAudioEnabled ();
 	}
 }

@@ -8,10 +8,10 @@ public class GameMusicController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		ControlVar=AudioButtonState.NotWorking;
-		FixAudioEnebled ();
+		FixAudioEnabled ();
 	}
 
-	private void FixAudioEnebled()
+	private void FixAudioEnabled()
 	{
 		if (ControlVar != AudioButton.State) {
 			if (AudioButton.State == AudioButtonState.Off) {
@@ -44,6 +44,6 @@ public class GameMusicController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Polled every frame so the state change is seen.
-		FixAudioEnebled ();
+		FixAudioEnabled ();
 	}
 }

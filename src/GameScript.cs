@@ -157,7 +157,7 @@ public int GetScore()
 	/// <summary>
 	/// Long scores are shortened with integer division, so 12,345 shows as 12K and 2,500,000 as 2M.
 	/// </summary>
-	private void ACtualizeScoreText()
+	private void ActualizeScoreText()
 	{
 		if (Score < 0) {
 			GameScoreText.text="FUCK";		
@@ -200,7 +200,7 @@ public int GetScore()
 				}
 		 	switch(MenuState)
 					{case UIState.Disable:
-						ACtualizeScoreText();
+						ActualizeScoreText();
 							
 								Main.SetActive(false);
 								Result.SetActive(false);

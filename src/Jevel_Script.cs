@@ -36,7 +36,7 @@ public class Jevel_Script : MonoBehaviour {
     public GameObject[] Sasiedzi;
 	public JewelState JavelState;
 	Vector3 startScale;
-	float x;
+	float GleamAngle;
 	
 	// Use this for initialization
 	void Start ()
@@ -192,7 +192,7 @@ public class Jevel_Script : MonoBehaviour {
 
 	}
 
-	int TrapPropobility()
+	int TrapProbability()
 	{
 		// The difficulty scale must stay at or below 25, or this becomes 0 and the modulo below
 		// divides by zero. A scale of 2.5 gives 10, which is roughly a 1 in 10 chance of a bomb
@@ -240,7 +240,7 @@ public class Jevel_Script : MonoBehaviour {
 			JevelChangeTime = UnityEngine.Random.Range(Camera.main.GetComponent<Plane_Script>().MinimalChengeTime, Camera.main.GetComponent<Plane_Script>().MaximalChangeTime);
 			// Bombs always take the background colour, so they look like correct targets until
 			// they blink.
-			if (JavelState != JewelState.UnActive && JavelState != JewelState.Tapped && (UnityEngine.Random.Range (0, 1000) % TrapPropobility () == 0))
+			if (JavelState != JewelState.UnActive && JavelState != JewelState.Tapped && (UnityEngine.Random.Range (0, 1000) % TrapProbability () == 0))
 			{
 				if ( (UnityEngine.Random.Range (0, 1000) % 2) == 0)
 				{
@@ -262,8 +262,8 @@ public class Jevel_Script : MonoBehaviour {
 			{
 				// Alpha pulses between 0.5 and 1 during the last GleamStartTime seconds before a
 				// change, to warn the player.
-				VisibleVar = Mathf.Abs(Mathf.Cos(x)) / 2 + 0.5f;
-				x += GleamSpeed * Time.deltaTime;
+				VisibleVar = Mathf.Abs(Mathf.Cos(GleamAngle)) / 2 + 0.5f;
+				GleamAngle += GleamSpeed * Time.deltaTime;
 
 				gameObject.GetComponent<Animation> ().Play ("RotayeJewel");
 				ChangeAnimationPlayed = true;

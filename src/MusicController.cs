@@ -24,8 +24,8 @@ public class MusicController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         MusicState = MusicType.Menu;
-        // TypeController starts at Game. A first frame outside GAME switches to menu music, while
-        // a first frame in GAME leaves both objects as placed.
+        // TypeController starts at Game. A first frame outside play (Disable) switches to menu
+        // music, while a first frame in play leaves both objects as placed.
         TypeController = MusicType.Game;
         if(ApplicationController == null)
         {

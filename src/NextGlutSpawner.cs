@@ -8,7 +8,7 @@ public class NextGlutSpawner : MonoBehaviour {
     static Plane_Script gamecontroller;
 
 
-	float Time;
+	float ShotDelay;
 
     public float MinTime = 5f;
     public float MaxTime = 15f;
@@ -24,7 +24,7 @@ public class NextGlutSpawner : MonoBehaviour {
         }
         // The shot delay shrinks as difficulty rises. With 5 and 15 at scale 1.25 it is drawn from
         // 4 to 12 seconds.
-        Time = UnityEngine.Random.Range(MinTime/gamecontroller.GetDifficultScale() , MaxTime / gamecontroller.GetDifficultScale());
+        ShotDelay = UnityEngine.Random.Range(MinTime/gamecontroller.GetDifficultScale() , MaxTime / gamecontroller.GetDifficultScale());
         Jevel_Script[] jevels = FindObjectsOfType<Jevel_Script>();
         foreach (Jevel_Script jevel in jevels)
         {
@@ -38,7 +38,7 @@ public class NextGlutSpawner : MonoBehaviour {
         }
         if (target != null)
         {
-            StartCoroutine(WaitAndShoot(Time));
+            StartCoroutine(WaitAndShoot(ShotDelay));
         }
     }
 

@@ -142,7 +142,7 @@ public class Plane_Script : MonoBehaviour {
     }
 
 	void Update () {
-        // Game logic runs only in the GAME state, so the menu screens freeze the timer and bar.
+        // Game logic runs only in play (Disable), so the menu screens freeze the timer and bar.
         if (GetComponent<GameScript>().MenuState == UIState.Disable)
         {
             ScoreController();
