@@ -169,23 +169,18 @@ public int GetScore()
 		}
 		else if(Score>=10000&&Score<1000000)
 		{
-			GameScoreText.text=((Score/1000)).ToString()+"K";
+			GameScoreText.text=(Score/1000).ToString()+"K";
 			Debug.Log("Tysiac");
 		}
 		else if(Score>=1000000&&Score<1000000000)
 		{
-			int temp=Score/1000;
-			temp=temp/1000;
 			Debug.Log("Milion");
-			GameScoreText.text=temp.ToString()+"M";
+			GameScoreText.text=(Score/1000000).ToString()+"M";
 		}
 		else
 		{
 			Debug.Log("Bilion");			
-			int temp=Score/1000;
-			temp/=1000;
-			temp/=1000;
-			GameScoreText.text=temp.ToString()+"B";
+			GameScoreText.text=(Score/1000000000).ToString()+"B";
 		}
 		
 	}

@@ -27,7 +27,7 @@ public class IceBombTrigger : BombTrigger
 					// one child block.
 					if (jewel.transform.childCount > 0)
 					{
-						Instantiate((jewel.transform.GetChild(0).gameObject).GetComponent<JevelBlocker>().CrashEffect, jewel.transform.position, jewel.transform.rotation);
+						Instantiate(jewel.transform.GetChild(0).gameObject.GetComponent<JevelBlocker>().CrashEffect, jewel.transform.position, jewel.transform.rotation);
 						Destroy(jewel.transform.GetChild(0).gameObject);
 					}
 					GameObject LodBlock = Instantiate(Camera.main.GetComponent<Plane_Script>().FrozeenBlock, jewel.transform.position, jewel.transform.rotation) as GameObject;

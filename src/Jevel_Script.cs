@@ -197,7 +197,7 @@ public class Jevel_Script : MonoBehaviour {
 		// The difficulty scale must stay at or below 25, or this becomes 0 and the modulo below
 		// divides by zero. A scale of 2.5 gives 10, which is roughly a 1 in 10 chance of a bomb
 		// per colour change.
-		return ((int)((float)25 / Camera.main.GetComponent<Plane_Script> ().GetDifficultScale ()));
+		return (int)(25 / Camera.main.GetComponent<Plane_Script> ().GetDifficultScale ());
 	}
 	
 	void JevelChange()

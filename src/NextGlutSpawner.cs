@@ -45,7 +45,7 @@ public class NextGlutSpawner : MonoBehaviour {
 	
 	IEnumerator WaitAndShoot(float time){
 		yield return new WaitForSeconds(time);
-		GameObject obj = Instantiate (Bullet, transform.position, transform.rotation) as GameObject;
+		Instantiate (Bullet, transform.position, transform.rotation);
         // Restarts itself, so shots repeat every time seconds until the object is destroyed or
         // disabled.
         StartCoroutine(WaitAndShoot(time));

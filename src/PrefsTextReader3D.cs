@@ -4,7 +4,6 @@ public class PrefsTextReader3D : MonoBehaviour {
 
 
     public string PrefName;
-    int n;
     // Use this for initialization
     void Start()
     {
@@ -15,7 +14,6 @@ public class PrefsTextReader3D : MonoBehaviour {
     /// </summary>
     public void Actualize()
     {
-        n = PlayerPrefs.GetInt(PrefName);
-		GetComponent<TextMesh>().text = (n).ToString();
+        GetComponent<TextMesh>().text = PlayerPrefs.GetInt(PrefName).ToString();
     }
 }
